@@ -6,16 +6,16 @@ var scene = new BattleScene();
 Action<string> show = screen => Console.WriteLine(screen + Environment.NewLine);
 scene.RunFrames(show);
 string line;
-while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
+while ((line = Console.ReadLine()?.Trim()) != null && line != "quit")
 {
-    int button = Array.IndexOf(BattleScene.Commands, line.Trim());
+    int button = Array.IndexOf(BattleScene.Commands, line);
     if (button >= 0)
     {
         var refusal = scene.Click(button);
         if (refusal != null)
             Console.WriteLine(refusal);
     }
-    else if (line.Trim() == "restart")
+    else if (line == "restart")
         scene.TurnManager.RestartLevel();
     else
         Console.WriteLine("Commands: " + string.Join(", ", BattleScene.Commands) + ", restart, quit");
