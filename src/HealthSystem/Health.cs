@@ -23,7 +23,7 @@ public class Health : MonoBehaviour
     {
         myHealth = myStats.maxHealth;
         myHealthBar.SetupHealthBar(myHealth);
-        TurnManager.Instance.turnEnded += new System.Action(TurnEnded);
+        TurnManager.Instance.turnEnded += TurnEnded;
     }
     public void Refresh()
     {
@@ -32,7 +32,7 @@ public class Health : MonoBehaviour
     }
     private void OnDisable()
     {
-        TurnManager.Instance.turnEnded-= new System.Action(TurnEnded);
+        TurnManager.Instance.turnEnded-= TurnEnded;
     }
 
     public void HealthInteraction(int value)
