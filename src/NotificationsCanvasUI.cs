@@ -16,7 +16,7 @@ public class NotificationsCanvasUI : MonoBehaviour
     [SerializeField] private Visibility startVisibility;
 
     [SerializeField] private CanvasGroup ImageToshow;
-    [HeaderAttribute("Read Only")]
+    [Header("Read Only")]
     [SerializeField] private  float currentFloatValue;
 
 

@@ -11,7 +11,7 @@ public class Player :Singleton <Player>
     [SerializeField] private List<Image> abilitiesCDsImages;
     [SerializeField] private List<Ability> abilities;
     [SerializeField] private List<TextMeshProUGUI> CDsTexts;
-    [HeaderAttribute("ReadOnly")]
+    [Header("ReadOnly")]
     [SerializeField] private List<int> initialCDsValues;
     [SerializeField] private List<int> CDsValues;
 

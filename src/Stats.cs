@@ -3,7 +3,7 @@ using UnityEngine;
 [CreateAssetMenu(menuName = "Stats")]
 public class Stats : ScriptableObject
 {
-    [HeaderAttribute("Base")]
+    [Header("Base")]
     public int maxHealth;
 
 }

@@ -27,7 +27,7 @@ public class TurnManager : Singleton<TurnManager>
     [SerializeField] private GameObject playerAbilities;
     [SerializeField] private GameObject enemyAbilities;
 
-    [HeaderAttribute("Read Only")]
+    [Header("Read Only")]
     [SerializeField] private Turn currentTurn;
 
     public System.Action turnEnded;

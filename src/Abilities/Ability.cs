@@ -5,7 +5,7 @@ public class Ability : MonoBehaviour
     [SerializeField] private GameObject user;
     [SerializeField] protected int abilityColdown;
     public bool isAbilityOnCD;
-    [HeaderAttribute("Read Only")]
+    [Header("Read Only")]
     [SerializeField] protected MyType whoIam;
     [SerializeField] protected int currentAbilityColdown;
 

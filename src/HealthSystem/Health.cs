@@ -4,7 +4,7 @@ public class Health : MonoBehaviour
 {
     [SerializeField] private HealthUI myHealthBar;
     [SerializeField] private Stats myStats;
-    [HeaderAttribute("Read Only")]
+    [Header("Read Only")]
     [SerializeField] private int myHealth;
     [SerializeField] private int myBarrier;
 
